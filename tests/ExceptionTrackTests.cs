@@ -41,7 +41,7 @@ namespace TALMEFEN.CsharpHelper.Tests
             Assert.Equal(12, "12".NullSTrack(int.Parse));
             Assert.Null("x".NullSTrack(int.Parse));
             Assert.Equal(12, "12".Null2STrack(s => s.ToNullableInt32()));
-            Assert.Null(((string)null).Null2STrack(s => (int?)s.Length));
+            Assert.Null("3000000000".Null2STrack(s => s.ToNullableInt32()));
         }
     }
 }

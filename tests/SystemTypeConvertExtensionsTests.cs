@@ -62,6 +62,8 @@ namespace TALMEFEN.CsharpHelper.Tests
         {
             InCulture("fr-FR", () =>
             {
+                Assert.Equal(2, 2.5.ToInt32());
+                Assert.Equal(4, 3.5.ToInt32());
                 Assert.Equal(1.5, "1.5".ToPNullableDouble());
             });
             InCulture("", () =>
@@ -69,6 +71,7 @@ namespace TALMEFEN.CsharpHelper.Tests
                 Assert.Equal(2, "2.5".ToNullableInt32());
                 Assert.Equal(4, "3.5".ToNullableInt32());
             });
+            Assert.Throws<OverflowException>(() => "3000000000".ToNullableInt32());
             Assert.Throws<OverflowException>(() => "1e19".ToNullableInt64());
         }
 

@@ -32,9 +32,8 @@ namespace TALMEFEN.CsharpHelper.Extensions
         /// <returns></returns>
         public static int ToInt32(this double s)
         {
-            // Goes through ToString, so a value with a fraction such as 2.5 throws FormatException
-            // instead of rounding.
-            return Convert.ToInt32(s.ToString().Replace(",", "").Replace(" ", ""));
+            // Rounds half to even, so 2.5 gives 2 and 3.5 gives 4, whatever the culture.
+            return Convert.ToInt32(s);
         }
 
         /// <summary>
@@ -69,9 +68,9 @@ namespace TALMEFEN.CsharpHelper.Extensions
             // are stripped first.
             if (Double.TryParse(str.Replace(",", "").Replace(" ", ""), out value))
             {
-                // Convert.ToInt64 rounds half to even, so "2.5" gives 2 and "3.5" gives 4; the
-                // cast to int then wraps values beyond Int32 range silently.
-                return (int)Convert.ToInt64(value);
+                // Convert.ToInt32 rounds half to even, so "2.5" gives 2 and "3.5" gives 4; a value
+                // beyond the Int32 range makes it throw OverflowException.
+                return Convert.ToInt32(value);
             }
             else
             {
