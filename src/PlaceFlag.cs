@@ -30,19 +30,19 @@ namespace TALMEFEN.CsharpHelper
             // Codes outside this list fall back to the _UN image, so every place still gets a
             // flag.
             List<string> existedFlagsName = InitExistedFlagsName();
-            // DicPlaceFlag is static and never cleared, so calling Initialize again with a key
-            // already present makes Add throw.
+            // DicPlaceFlag is static and never cleared; calling Initialize again replaces the flag
+            // of a place already present.
             foreach (string place in placesPaysTemp.Keys)
             {
                 if (existedFlagsName.Contains(placesPaysTemp[place]))
                 {
                     // Pack URI into this assembly's resources, e.g. "FRA" gives
                     // /TALMEFEN.CsharpHelper;component/Assets/Flags/_FRA.png.
-                    DicPlaceFlag.Add(place, @"/TALMEFEN.CsharpHelper;component/Assets/Flags/_" + placesPaysTemp[place] + ".png");
+                    DicPlaceFlag[place] = @"/TALMEFEN.CsharpHelper;component/Assets/Flags/_" + placesPaysTemp[place] + ".png";
                 }
                 else
                 {
-                    DicPlaceFlag.Add(place, @"/TALMEFEN.CsharpHelper;component/Assets/Flags/_UN.png");
+                    DicPlaceFlag[place] = @"/TALMEFEN.CsharpHelper;component/Assets/Flags/_UN.png";
                 }
             }
         }

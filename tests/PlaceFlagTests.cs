@@ -29,6 +29,9 @@ namespace TALMEFEN.CsharpHelper.Tests
             {
                 Assert.Contains(uri.Substring(prefix.Length).ToLowerInvariant(), resources);
             }
+
+            PlaceFlag.Initialize(new Dictionary<string, string> { { "France", "DEU" } });
+            Assert.Equal(prefix + "Assets/Flags/_DEU.png", PlaceFlag.DicPlaceFlag["France"]);
         }
     }
 }

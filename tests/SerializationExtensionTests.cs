@@ -40,6 +40,29 @@ namespace TALMEFEN.CsharpHelper.Tests
             }
         }
 
+        public class Broken
+        {
+            public string Name { get { throw new InvalidOperationException("broken"); } set { } }
+        }
+
+        [Fact]
+        public void FailedSaveLeavesFileUnlocked()
+        {
+            string one = TempFile(), many = TempFile();
+            try
+            {
+                Assert.ThrowsAny<InvalidOperationException>(() => new Broken().XmlSerialize(one));
+                Assert.ThrowsAny<InvalidOperationException>(() => new List<Broken> { new Broken() }.XmlSerialize(many));
+                File.Open(one, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+                File.Open(many, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+            }
+            finally
+            {
+                File.Delete(one);
+                File.Delete(many);
+            }
+        }
+
         [Fact]
         public void MissingFileGivesNull()
         {

@@ -20,11 +20,11 @@ namespace TALMEFEN.CsharpHelper.Extensions
             // XmlSerializer needs a public parameterless constructor on T and writes only public
             // read/write members.
             XmlSerializer se = new XmlSerializer(typeof(T));
-            // StreamWriter overwrites an existing file; if Serialize throws, Close is skipped and
-            // the file stays open.
-            StreamWriter w = new StreamWriter(filePath);
-            se.Serialize(w, s);
-            w.Close();
+            // StreamWriter overwrites an existing file; it is closed even if Serialize throws.
+            using (StreamWriter w = new StreamWriter(filePath))
+            {
+                se.Serialize(w, s);
+            }
         }
 
         /// <summary>
@@ -38,9 +38,10 @@ namespace TALMEFEN.CsharpHelper.Extensions
             // Serializes as List<T> so the root element is the list, and XmlDeserialize on a
             // List<T> can read it back.
             XmlSerializer se = new XmlSerializer(typeof(List<T>));
-            StreamWriter w = new StreamWriter(filePath);
-            se.Serialize(w, s);
-            w.Close();
+            using (StreamWriter w = new StreamWriter(filePath))
+            {
+                se.Serialize(w, s);
+            }
         }
 
         /// <summary>
