@@ -25,20 +25,19 @@ namespace TALMEFEN.CsharpHelper
         {
             // Keys are place names and values are three-letter codes; the code decides which flag
             // image is used.
-            Dictionary<string, string> placesPaysTemp = placesPays;
 
             // Codes outside this list fall back to the _UN image, so every place still gets a
             // flag.
             List<string> existedFlagsName = InitExistedFlagsName();
             // DicPlaceFlag is static and never cleared; calling Initialize again replaces the flag
             // of a place already present.
-            foreach (string place in placesPaysTemp.Keys)
+            foreach (string place in placesPays.Keys)
             {
-                if (existedFlagsName.Contains(placesPaysTemp[place]))
+                if (existedFlagsName.Contains(placesPays[place]))
                 {
                     // Pack URI into this assembly's resources, e.g. "FRA" gives
                     // /TALMEFEN.CsharpHelper;component/Assets/Flags/_FRA.png.
-                    DicPlaceFlag[place] = @"/TALMEFEN.CsharpHelper;component/Assets/Flags/_" + placesPaysTemp[place] + ".png";
+                    DicPlaceFlag[place] = @"/TALMEFEN.CsharpHelper;component/Assets/Flags/_" + placesPays[place] + ".png";
                 }
                 else
                 {

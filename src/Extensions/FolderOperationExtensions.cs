@@ -17,7 +17,7 @@ namespace TALMEFEN.CsharpHelper.Extensions
         {
             // Plain concatenation with no separator, so path must start with a backslash, e.g.
             // "\\app\\cfg.xml".
-            return Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString() + path;
+            return Environment.GetFolderPath(Environment.SpecialFolder.Personal) + path;
         }
     }
 }
