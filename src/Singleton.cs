@@ -22,7 +22,7 @@ namespace TALMEFEN.CsharpHelper
                 // finished instance.
                 if (Singleton<T>._instance == null)
                 {
-                    return Singleton<T>.ResetAndGetInstance();
+                    return Singleton<T>.LockAndGetInstance();
                 }
                 return Singleton<T>._instance;
             }
@@ -32,7 +32,7 @@ namespace TALMEFEN.CsharpHelper
         /// Lock
         /// </summary>
         /// <returns></returns>
-        private static T ResetAndGetInstance()
+        private static T LockAndGetInstance()
         {
             lock (_lock)
             {
@@ -40,7 +40,7 @@ namespace TALMEFEN.CsharpHelper
                 // only one instance.
                 if (Singleton<T>._instance == null)
                 {
-                    GetInstance();
+                    CreateInstance();
                 }
             }
             return Singleton<T>._instance;
@@ -49,14 +49,14 @@ namespace TALMEFEN.CsharpHelper
         /// <summary>
         /// Reflect T's private constructor
         /// </summary>
-        private static void GetInstance()
+        private static void CreateInstance()
         {
             ConstructorInfo constructor = null;
             try
             {
                 constructor = typeof(T).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance,
                     null,
-                    new Type[0],
+                    Type.EmptyTypes,
                     null);
             }
             catch (Exception ex)
